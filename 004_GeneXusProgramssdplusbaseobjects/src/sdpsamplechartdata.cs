@@ -90,9 +90,8 @@ namespace GeneXus.Programs.sdplusbaseobjects {
 			// With random on, a factor of 0.5 gives (int)(120*0.5) = 60; the cast truncates toward
 			// zero, so a small factor can give 0.
 			AV8SDPlusChartDataSample.gxTpr_Serie1 = (int)(120*AV11Random);
-			// Add with index 0 is read here as inserting at the front, so the final list order
-			// would be reversed from this code order: Argentina, Spain, Brasil, Uruguay. Charts
-			// that depend on category order need the insert position kept as is.
+			// Add with index 0 appends, so the list keeps the order of this code: Uruguay, Brasil,
+			// Spain, Argentina.
 			AV9SDPlusChartDataSampleCollection.Add(AV8SDPlusChartDataSample, 0);
 			// A fresh factor is drawn for each category, so with random on the four values vary
 			// independently rather than by one shared scale.
