@@ -18,13 +18,18 @@ namespace GeneXus.Utils
       protected GxContext context = new GxContext( );
       protected bool RunAsMain = true;
 
-      // Binds the session that the request's cookie names, or starts one and sends its cookie back.
+      // False for a request whose body could not be read (GxWebHttpBehavior answers it 400); else
+      // binds the session that the request's cookie names, or starts one and sends its cookie back.
       protected bool ProcessHeaders( string serviceName )
       {
          WebOperationContext web = WebOperationContext.Current;
          if ( web == null )
          {
             return true;
+         }
+         if ( web.OutgoingResponse.StatusCode == HttpStatusCode.BadRequest )
+         {
+            return false;
          }
          Match cookie = Regex.Match( web.IncomingRequest.Headers[HttpRequestHeader.Cookie] ?? "", "(?:^|;)\\s*" + Regex.Escape( SessionCookie) + "=([^;\\s]+)");
          if ( ! cookie.Success || ! sessions.TryGetValue( cookie.Groups[1].Value, out context.session) )
