@@ -87,9 +87,10 @@ namespace GeneXus.Utils
 
       public string ToJSonString( bool includeState )
       {
+         Type type = JsonType( );
          using ( MemoryStream stream = new MemoryStream( ) )
          {
-            new DataContractJsonSerializer( JsonType( )).WriteObject( stream, Activator.CreateInstance( JsonType( ), this));
+            new DataContractJsonSerializer( type).WriteObject( stream, Activator.CreateInstance( type, this));
             return Encoding.UTF8.GetString( stream.ToArray( ));
          }
       }
