@@ -14,7 +14,8 @@ public class ProcedureTests
    [InlineData(" 1F ", 31)]
    [InlineData("FFFFFFFF", -1)]
    [InlineData("", 0)]
-   [InlineData("G1", -15)]
+   [InlineData("G1", 0)]
+   [InlineData("123456789", 0)]
    public void HexTextGivesItsInteger( string hex, int expected )
    {
       Assert.Equal( expected, new sdpgetdecimalfromhex( ).executeUdp( hex));

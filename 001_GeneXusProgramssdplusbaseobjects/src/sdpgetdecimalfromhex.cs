@@ -8,7 +8,7 @@ namespace GeneXus.Programs.sdplusbaseobjects
 {
    /// <summary>
    /// Converts hexadecimal text to an int; it tries standard parsing first and falls back to a
-   /// digit-by-digit sum.
+   /// digit-by-digit sum. Text that is no hexadecimal number the int holds gives 0.
    /// </summary>
    public class sdpgetdecimalfromhex : GXProcedure
    {
@@ -98,9 +98,14 @@ namespace GeneXus.Programs.sdplusbaseobjects
                // Walks the digits from rightmost to leftmost, one-based, so position i carries
                // weight 16^i. For example "1F" gives 15*1 + 1*16 = 31.
                AV8c = StringUtil.CharAt( AV11HexadecimalValue, AV15len-AV13i) ;
-               // A character outside the dictionary is not found, giving -1, so it subtracts its
-               // place weight instead of failing.
+               // A character outside the dictionary is not found, giving -1; such text, or one
+               // longer than the int's eight digits, is no number the int holds, so it gives 0.
                AV14CharValue = (short)(StringUtil.StringSearch( AV10Dictionary, AV8c, 1)-1) ;
+               if ( ( AV14CharValue < 0 ) || ( AV15len > 8 ) )
+               {
+                  AV9DecimalValue = 0 ;
+                  break;
+               }
                AV9DecimalValue = (int)(AV9DecimalValue+AV14CharValue*Convert.ToDecimal(Math.Pow( 16, AV13i))) ;
                AV13i = (short)(AV13i+1) ;
             }

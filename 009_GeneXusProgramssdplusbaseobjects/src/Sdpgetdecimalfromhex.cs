@@ -120,6 +120,13 @@ namespace GeneXus.Programs.sdplusbaseobjects
                // The 1-based search position minus one gives the digit's value, e.g. 'A' is found
                // at 11 and gives 10.
                AV14CharValue = (short)(StringUtil.StringSearch( AV10Dictionary, AV8c, 1)-1);
+               // A character not found gives -1; such text, or one longer than the int's eight
+               // digits, is no number the int holds, so it gives 0.
+               if ( ( AV14CharValue < 0 ) || ( AV15len > 8 ) )
+               {
+                  AV9DecimalValue = 0;
+                  break;
+               }
                // Each digit is weighted by 16^i. For "1A": 10*1 + 1*16 = 26.
                AV9DecimalValue = (int)(AV9DecimalValue+AV14CharValue*(Convert.ToDecimal(Math.Pow((double)((decimal)(16)), (double)((decimal)(AV13i))))));
                AV13i = (short)(AV13i+1);
