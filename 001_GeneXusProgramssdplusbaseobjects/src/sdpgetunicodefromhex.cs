@@ -89,9 +89,7 @@ namespace GeneXus.Programs.sdplusbaseobjects
          // connections.
          new sdplusbaseobjects.sdpgetdecimalfromhex(context ).execute(  AV8HexaUnicode, out  GXt_int1) ;
          AV10DecimalValue = GXt_int1;
-         // The integer is narrowed to short before the conversion, so values above 32767 wrap
-         // around; for example 0x8000 becomes -32768.
-         AV9UnicodeCharacter = StringUtil.Chr( (short)(AV10DecimalValue)) ;
+         AV9UnicodeCharacter = StringUtil.Chr( AV10DecimalValue) ;
          cleanup();
       }
 
