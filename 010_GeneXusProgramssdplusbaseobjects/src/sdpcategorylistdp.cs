@@ -171,7 +171,7 @@ namespace GeneXus.Programs.sdplusbaseobjects {
          AV10Image_GXI = GXDbFile.PathToUrl( context.GetImagePath( "01c0a1c4-29b9-4857-ab03-c29bfd2eef26", "", context.GetTheme( )));
          Gxm1sdpmulticolumnoptions.gxTpr_Column3.gxTpr_Image = AV5Image;
          Gxm1sdpmulticolumnoptions.gxTpr_Column3.gxTpr_Image_gxi = AV10Image_GXI;
-         Gxm1sdpmulticolumnoptions.gxTpr_Column3.gxTpr_Componenttocall = "sd:SDPlusBaseObjects.SDPSampleOptionScreen?7";
+         Gxm1sdpmulticolumnoptions.gxTpr_Column3.gxTpr_Componenttocall = "sd:SDPlusBaseObjects.SDPSampleOptionScreen?9";
          Gxm1sdpmulticolumnoptions.gxTpr_Column4.gxTpr_Titleinfo = "Men's bags";
          AV5Image = context.GetImagePath( "71f4eacc-dd58-4443-a988-cc4e5f1b6dff", "", context.GetTheme( ));
          AV10Image_GXI = GXDbFile.PathToUrl( context.GetImagePath( "71f4eacc-dd58-4443-a988-cc4e5f1b6dff", "", context.GetTheme( )));
