@@ -1,5 +1,5 @@
 // Stand-in for the runtime library's collections and message type (GeneXus.Utils): the members
-// that the parts call. Collections are 1-based; an item type's JSON is that of its _RESTInterface.
+// that this code calls. Collections are 1-based; an item type's JSON is that of its _RESTInterface.
 using System;
 using System.Collections;
 using System.Collections.Generic;

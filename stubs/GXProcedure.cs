@@ -1,5 +1,5 @@
 // Stand-in for the runtime library's procedure base class (GeneXus.Procedure) and data store
-// loader (GeneXus.Data.NTier): the members that the parts call.
+// loader (GeneXus.Data.NTier): the members that this code calls.
 using System.Globalization;
 using System.Threading;
 using GeneXus.Application;

@@ -1,5 +1,5 @@
 // Stand-in for the runtime library's geolocation type (GeneXus.Core.genexus.common): the members
-// that the parts call, and the _RESTInterface that WCF writes.
+// that this code calls, and the _RESTInterface that WCF writes.
 using System.Runtime.Serialization;
 using GeneXus.Application;
 

@@ -1,5 +1,5 @@
 // Stand-in for the runtime library's context (GeneXus.Application) and web session (GeneXus.Http):
-// the members that the parts call, sessions kept in this process's memory.
+// the members that this code calls, sessions kept in this process's memory.
 using System;
 using System.Collections.Concurrent;
 using System.Configuration;

@@ -1,4 +1,4 @@
-// Stand-in for the runtime library's namespaces that the parts only import: an empty declaration each.
+// Stand-in for the runtime library's namespaces that this code only imports: an empty declaration each.
 namespace GeneXus.Cache { }
 namespace GeneXus.Cryptography { }
 namespace GeneXus.Data.NTier.ADO { }

@@ -1,5 +1,5 @@
 // Stand-in for the runtime library's text, number and date helpers (GeneXus.Utils): the members
-// that the parts call. A null text reads as "".
+// that this code calls. A null text reads as "".
 using System;
 using System.Globalization;
 using System.Linq;
