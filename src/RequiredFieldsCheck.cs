@@ -55,7 +55,7 @@ public class RequiredFieldsCheck : GXProcedure
       objRequiredFieldsCheck.initialize();
       // The copy runs on a pool thread, so this method returns before any check is done;
       // aP1_Messages gets this instance's collection, not the copy's.
-      System.Threading.ThreadPool.QueueUserWorkItem( PropagateCulture(new System.Threading.WaitCallback( executePrivateCatch )),(Object) objRequiredFieldsCheck);
+      System.Threading.ThreadPool.QueueUserWorkItem( PropagateCulture(new System.Threading.WaitCallback( executePrivateCatch )), objRequiredFieldsCheck);
       aP1_Messages=this.AV12Messages;
    }
 
@@ -133,7 +133,7 @@ public class RequiredFieldsCheck : GXProcedure
                AV11Message.gxTpr_Description = StringUtil.Format( "The field '%1' is required", AV8DynamicFormField.gxTpr_Mdfdynamicfielddescription, "", "", "", "", "", "", "", "");
             }
          }
-         AV16GXV1 = (int)(AV16GXV1+1);
+         AV16GXV1 = AV16GXV1+1;
       }
       this.cleanup();
    }

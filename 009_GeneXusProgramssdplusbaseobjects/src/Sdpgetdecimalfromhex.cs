@@ -99,7 +99,7 @@ namespace GeneXus.Programs.sdplusbaseobjects
          {
             // Convert.ToInt32 with base 16 reads the text as a 32-bit two's-complement pattern, so
             // "FFFFFFFF" gives -1. If it throws, the value stays 0 and the digit loop below runs.
-            AV9DecimalValue = (int)(Convert.ToInt32(AV11HexadecimalValue, 16));
+            AV9DecimalValue = Convert.ToInt32(AV11HexadecimalValue, 16);
          }
          catch ( Exception ExceptionExceptionrsdplusbaseobjects )
          {
@@ -128,7 +128,7 @@ namespace GeneXus.Programs.sdplusbaseobjects
                   break;
                }
                // Each digit is weighted by 16^i. For "1A": 10*1 + 1*16 = 26.
-               AV9DecimalValue = (int)(AV9DecimalValue+AV14CharValue*(Convert.ToDecimal(Math.Pow((double)((decimal)(16)), (double)((decimal)(AV13i))))));
+               AV9DecimalValue = (int)(AV9DecimalValue+AV14CharValue*Convert.ToDecimal(Math.Pow(16, AV13i)));
                AV13i = (short)(AV13i+1);
             }
          }

@@ -98,14 +98,14 @@ namespace GeneXus.Programs.sdplusbaseobjects
 			// runs no passes and gives an empty result.
 			while ( AV15GXV1 <= AV9SDPlusCalendarEntryCollection.Count )
 			{
-				AV12CalendarEntry = ((SdtSDPlusCalendarEntry)AV9SDPlusCalendarEntryCollection.Item(AV15GXV1));
+				AV12CalendarEntry = AV9SDPlusCalendarEntryCollection.Item(AV15GXV1);
 				// An entry is kept only when both year and month match, so the same month of
 				// another year is dropped.
 				if ( AV12CalendarEntry.gxTpr_Year == AV11Year && AV12CalendarEntry.gxTpr_Month == AV8Month )
 				{
 					AV10SDPlusCalendarEntryCollectionFiltered.Add(AV12CalendarEntry, 0);
 				}
-				AV15GXV1 = (int)(AV15GXV1+1);
+				AV15GXV1 = AV15GXV1+1;
 			}
 			// All kept entries share one month, so this orders by day in effect. For example, days
 			// 15, 3 and 28 come out as 3, 15, 28.

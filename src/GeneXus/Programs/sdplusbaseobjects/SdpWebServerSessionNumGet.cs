@@ -92,7 +92,7 @@ namespace GeneXus.Programs.sdplusbaseobjects {
          AV9ParameterValue = AV10WebSession.Get(AV8ParameterKey);
          // Trims the session text and parses it with "." as the decimal separator, so " 12.50 "
          // becomes 12.50.
-         AV11ParameterNumValue = (decimal)(NumberUtil.Val( StringUtil.Trim( AV9ParameterValue), "."));
+         AV11ParameterNumValue = NumberUtil.Val( StringUtil.Trim( AV9ParameterValue), ".");
          cleanup();
       }
 

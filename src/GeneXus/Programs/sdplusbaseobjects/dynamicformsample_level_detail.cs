@@ -105,7 +105,7 @@ namespace GeneXus.Programs.sdplusbaseobjects {
 			// Session key for this request id. StringUtil.Str pads the number to 8 characters, so
 			// gxid 42 gives "gxid_" followed by six spaces and "42". Callers must pass the same
 			// gxid to reach the same cached fields.
-			Gxids = "gxid_" + StringUtil.Str( (decimal)(AV16gxid), 8, 0);
+			Gxids = "gxid_" + StringUtil.Str( AV16gxid, 8, 0);
 			// An empty flag means this gxid has not been served yet, so the fields are loaded and
 			// cached. Otherwise the cached copy is read back, and repeated calls with the same
 			// gxid return the same field list.
@@ -145,7 +145,7 @@ namespace GeneXus.Programs.sdplusbaseobjects {
 			AV47GXV1 = 1;
 			while ( AV47GXV1 <= AV5DynamicFormFields.Count )
 			{
-				AV5DynamicFormFields.CurrentItem = ((SdtMDFDynamicField)AV5DynamicFormFields.Item(AV47GXV1));
+				AV5DynamicFormFields.CurrentItem = AV5DynamicFormFields.Item(AV47GXV1);
 				Gxdynprop1 = "CharacterLayout";
 				// Each setting is a triple [control, property, value]. A comma goes in front of
 				// every triple except the first. Every field first gets CharacterLayout. A
@@ -251,7 +251,7 @@ namespace GeneXus.Programs.sdplusbaseobjects {
 				Gxcol_dynamicfields_props.Add(Gxdynpropsdt, 0);
 				// Cleared so the next field's array does not carry this field's triples.
 				Gxdynpropsdt = "";
-				AV47GXV1 = (int)(AV47GXV1+1);
+				AV47GXV1 = AV47GXV1+1;
 			}
 			// Serialised before Clear. Clearing first would send an empty list.
 			AV44GXM24DynamicFormSample_Level_DetailSdt.gxTpr_Gxprops_dynamicformfields = Gxcol_dynamicfields_props.ToJSonString(false);

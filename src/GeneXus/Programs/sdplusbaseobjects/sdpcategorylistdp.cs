@@ -261,7 +261,7 @@ namespace GeneXus.Programs.sdplusbaseobjects {
             worker.cleanup( );
             // Wraps the result in REST interface items so that it is serialized as a bare JSON
             // array.
-            gxcolumns = new GxGenericCollection<SdtSDPMultiColumnOptions_SDPMultiColumnOptionsItem_RESTInterface>((IGxCollection)executeParmsColumns ) ;
+            gxcolumns = new GxGenericCollection<SdtSDPMultiColumnOptions_SDPMultiColumnOptionsItem_RESTInterface>(executeParmsColumns ) ;
             return gxcolumns ;
          }
          catch (Exception e)

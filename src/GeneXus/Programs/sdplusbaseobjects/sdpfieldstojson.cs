@@ -92,7 +92,7 @@ namespace GeneXus.Programs.sdplusbaseobjects {
          // The collection is indexed from 1; an empty collection leaves the output empty.
          while ( AV13GXV1 <= AV8DynamicFormFields.Count )
          {
-            AV10DynamicFormField = ((SdtMDFDynamicField)AV8DynamicFormFields.Item(AV13GXV1));
+            AV10DynamicFormField = AV8DynamicFormFields.Item(AV13GXV1);
             AV9FormFieldsJson = AV9FormFieldsJson + "{" + AV10DynamicFormField.gxTpr_Mdfdynamicfieldname + ":";
             // Types are tested one by one rather than with else; a type outside 0 to 5 writes only
             // the name and the braces, as in {Name:}.
@@ -112,7 +112,7 @@ namespace GeneXus.Programs.sdplusbaseobjects {
             {
                // Whole numbers are padded to width 7 with no decimals, so 42 becomes five spaces
                // followed by 42.
-               AV9FormFieldsJson += StringUtil.Str( (decimal)(AV10DynamicFormField.gxTpr_Mdfdynamicfieldvaluenumeric), 7, 0);
+               AV9FormFieldsJson += StringUtil.Str( AV10DynamicFormField.gxTpr_Mdfdynamicfieldvaluenumeric, 7, 0);
             }
             if ( AV10DynamicFormField.gxTpr_Mdfdynamicfieldtype == 2 )
             {
@@ -124,7 +124,7 @@ namespace GeneXus.Programs.sdplusbaseobjects {
                AV9FormFieldsJson += AV10DynamicFormField.gxTpr_Mdfdynamicfieldvalue;
             }
             AV9FormFieldsJson += "}";
-            AV13GXV1 = (int)(AV13GXV1+1);
+            AV13GXV1 = AV13GXV1+1;
          }
          cleanup();
       }

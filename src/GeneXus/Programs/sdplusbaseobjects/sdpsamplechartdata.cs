@@ -178,7 +178,7 @@ namespace GeneXus.Programs.sdplusbaseobjects {
 				// The worker's own cleanup has already run inside execute, so this is a second
 				// call.
 				worker.cleanup();
-				SDPlusChartDataSampleCollection = new GxGenericCollection<SdtSDPlusChartDataSample_RESTInterface>((IGxCollection) aP1_SDPlusChartDataSampleCollection);
+				SDPlusChartDataSampleCollection = new GxGenericCollection<SdtSDPlusChartDataSample_RESTInterface>( aP1_SDPlusChartDataSampleCollection);
 			}
 			catch ( Exception e )
 			{
