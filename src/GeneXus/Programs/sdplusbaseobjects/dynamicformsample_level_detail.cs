@@ -114,9 +114,7 @@ namespace GeneXus.Programs.sdplusbaseobjects {
 				AV15SampleNumber = 1;
 				if ( AV15SampleNumber == 2 )
 				{
-					GXt_objcol_SdtMDFDynamicField1 = AV5DynamicFormFields;
-					new mdfloadsamplefields2(context ).execute( out  GXt_objcol_SdtMDFDynamicField1) ;
-					AV5DynamicFormFields = GXt_objcol_SdtMDFDynamicField1;
+					new mdfloadsamplefields2(context ).execute( out  AV5DynamicFormFields) ;
 				}
 				else if ( AV15SampleNumber == 3 )
 				{
@@ -125,9 +123,7 @@ namespace GeneXus.Programs.sdplusbaseobjects {
 				}
 				else
 				{
-					GXt_objcol_SdtMDFDynamicField1 = AV5DynamicFormFields;
-					new mdfloadsamplefields(context ).execute( out  GXt_objcol_SdtMDFDynamicField1) ;
-					AV5DynamicFormFields = GXt_objcol_SdtMDFDynamicField1;
+					new mdfloadsamplefields(context ).execute( out  AV5DynamicFormFields) ;
 				}
 				// The field list is written before the flag. A set flag therefore always has its
 				// cached JSON beside it.
@@ -146,36 +142,30 @@ namespace GeneXus.Programs.sdplusbaseobjects {
 			while ( AV47GXV1 <= AV5DynamicFormFields.Count )
 			{
 				AV5DynamicFormFields.CurrentItem = AV5DynamicFormFields.Item(AV47GXV1);
-				Gxdynprop1 = "CharacterLayout";
 				// Each setting is a triple [control, property, value]. A comma goes in front of
 				// every triple except the first. Every field first gets CharacterLayout. A
 				// matching type below then appends a second Itemlayout entry after it, for example
 				// type 5 gives CharacterLayout followed by ComboLayout.
-				Gxdynpropsdt = Gxdynpropsdt + (StringUtil.StrCmp(Gxdynpropsdt, "") == 0 ? "" : ", ") + "[\"Dynamicfields\",\"Itemlayout\",\"" + StringUtil.JSONEncode(Gxdynprop1) + "\"]";
+				Gxdynpropsdt = Gxdynpropsdt + (StringUtil.StrCmp(Gxdynpropsdt, "") == 0 ? "" : ", ") + "[\"Dynamicfields\",\"Itemlayout\",\"" + StringUtil.JSONEncode("CharacterLayout") + "\"]";
 				if ( ((SdtMDFDynamicField)AV5DynamicFormFields.CurrentItem).gxTpr_Mdfdynamicfieldtype == 5 )
 				{
-					Gxdynprop2 = "ComboLayout";
-					Gxdynpropsdt = Gxdynpropsdt + (StringUtil.StrCmp(Gxdynpropsdt, "") == 0 ? "" : ", ") + "[\"Dynamicfields\",\"Itemlayout\",\"" + StringUtil.JSONEncode(Gxdynprop2) + "\"]";
+					Gxdynpropsdt = Gxdynpropsdt + (StringUtil.StrCmp(Gxdynpropsdt, "") == 0 ? "" : ", ") + "[\"Dynamicfields\",\"Itemlayout\",\"" + StringUtil.JSONEncode("ComboLayout") + "\"]";
 				}
 				if ( ((SdtMDFDynamicField)AV5DynamicFormFields.CurrentItem).gxTpr_Mdfdynamicfieldtype == 1 )
 				{
-					Gxdynprop3 = "NumericLayout";
-					Gxdynpropsdt = Gxdynpropsdt + (StringUtil.StrCmp(Gxdynpropsdt, "") == 0 ? "" : ", ") + "[\"Dynamicfields\",\"Itemlayout\",\"" + StringUtil.JSONEncode(Gxdynprop3) + "\"]";
+					Gxdynpropsdt = Gxdynpropsdt + (StringUtil.StrCmp(Gxdynpropsdt, "") == 0 ? "" : ", ") + "[\"Dynamicfields\",\"Itemlayout\",\"" + StringUtil.JSONEncode("NumericLayout") + "\"]";
 				}
 				if ( ((SdtMDFDynamicField)AV5DynamicFormFields.CurrentItem).gxTpr_Mdfdynamicfieldtype == 2 )
 				{
-					Gxdynprop4 = "DecimalLayout";
-					Gxdynpropsdt = Gxdynpropsdt + (StringUtil.StrCmp(Gxdynpropsdt, "") == 0 ? "" : ", ") + "[\"Dynamicfields\",\"Itemlayout\",\"" + StringUtil.JSONEncode(Gxdynprop4) + "\"]";
+					Gxdynpropsdt = Gxdynpropsdt + (StringUtil.StrCmp(Gxdynpropsdt, "") == 0 ? "" : ", ") + "[\"Dynamicfields\",\"Itemlayout\",\"" + StringUtil.JSONEncode("DecimalLayout") + "\"]";
 				}
 				if ( ((SdtMDFDynamicField)AV5DynamicFormFields.CurrentItem).gxTpr_Mdfdynamicfieldtype == 4 )
 				{
-					Gxdynprop5 = "BooleanLayout";
-					Gxdynpropsdt = Gxdynpropsdt + (StringUtil.StrCmp(Gxdynpropsdt, "") == 0 ? "" : ", ") + "[\"Dynamicfields\",\"Itemlayout\",\"" + StringUtil.JSONEncode(Gxdynprop5) + "\"]";
+					Gxdynpropsdt = Gxdynpropsdt + (StringUtil.StrCmp(Gxdynpropsdt, "") == 0 ? "" : ", ") + "[\"Dynamicfields\",\"Itemlayout\",\"" + StringUtil.JSONEncode("BooleanLayout") + "\"]";
 				}
 				if ( ((SdtMDFDynamicField)AV5DynamicFormFields.CurrentItem).gxTpr_Mdfdynamicfieldtype == 3 )
 				{
-					Gxdynprop6 = "DateLayout";
-					Gxdynpropsdt = Gxdynpropsdt + (StringUtil.StrCmp(Gxdynpropsdt, "") == 0 ? "" : ", ") + "[\"Dynamicfields\",\"Itemlayout\",\"" + StringUtil.JSONEncode(Gxdynprop6) + "\"]";
+					Gxdynpropsdt = Gxdynpropsdt + (StringUtil.StrCmp(Gxdynpropsdt, "") == 0 ? "" : ", ") + "[\"Dynamicfields\",\"Itemlayout\",\"" + StringUtil.JSONEncode("DateLayout") + "\"]";
 				}
 				// All value controls are first set enabled with the MDFField class. For disabled
 				// fields, the False and MDFFieldReadOnly entries are appended later in the same
@@ -185,18 +175,12 @@ namespace GeneXus.Programs.sdplusbaseobjects {
 				Gxdynpropsdt = Gxdynpropsdt + (StringUtil.StrCmp(Gxdynpropsdt, "") == 0 ? "" : ", ") + "[\"Ctlmdfdynamicfieldvaluenumeric\",\"Enabled\",\"True\"]";
 				Gxdynpropsdt = Gxdynpropsdt + (StringUtil.StrCmp(Gxdynpropsdt, "") == 0 ? "" : ", ") + "[\"Ctlmdfdynamicfieldvaluedecimal\",\"Enabled\",\"True\"]";
 				Gxdynpropsdt = Gxdynpropsdt + (StringUtil.StrCmp(Gxdynpropsdt, "") == 0 ? "" : ", ") + "[\"Ctlmdfdynamicfieldvaluedate\",\"Enabled\",\"True\"]";
-				Gxdynprop7 = "MDFField";
-				Gxdynpropsdt = Gxdynpropsdt + (StringUtil.StrCmp(Gxdynpropsdt, "") == 0 ? "" : ", ") + "[\"Ctlmdfdynamicfieldvaluecheck\",\"Class\",\"" + StringUtil.JSONEncode(Gxdynprop7) + "\"]";
-				Gxdynprop8 = "MDFField";
-				Gxdynpropsdt = Gxdynpropsdt + (StringUtil.StrCmp(Gxdynpropsdt, "") == 0 ? "" : ", ") + "[\"Ctlmdfdynamicfieldvalue\",\"Class\",\"" + StringUtil.JSONEncode(Gxdynprop8) + "\"]";
-				Gxdynprop9 = "MDFField";
-				Gxdynpropsdt = Gxdynpropsdt + (StringUtil.StrCmp(Gxdynpropsdt, "") == 0 ? "" : ", ") + "[\"Ctlmdfdynamicfieldvaluenumeric\",\"Class\",\"" + StringUtil.JSONEncode(Gxdynprop9) + "\"]";
-				Gxdynprop10 = "MDFField";
-				Gxdynpropsdt = Gxdynpropsdt + (StringUtil.StrCmp(Gxdynpropsdt, "") == 0 ? "" : ", ") + "[\"Ctlmdfdynamicfieldvaluedecimal\",\"Class\",\"" + StringUtil.JSONEncode(Gxdynprop10) + "\"]";
-				Gxdynprop11 = "MDFField";
-				Gxdynpropsdt = Gxdynpropsdt + (StringUtil.StrCmp(Gxdynpropsdt, "") == 0 ? "" : ", ") + "[\"Ctlmdfdynamicfieldvaluedate\",\"Class\",\"" + StringUtil.JSONEncode(Gxdynprop11) + "\"]";
-				Gxdynprop12 = "MDFLabel";
-				Gxdynpropsdt = Gxdynpropsdt + (StringUtil.StrCmp(Gxdynpropsdt, "") == 0 ? "" : ", ") + "[\"Ctlmdfdynamicfielddescription\",\"Class\",\"" + StringUtil.JSONEncode(Gxdynprop12) + "\"]";
+				Gxdynpropsdt = Gxdynpropsdt + (StringUtil.StrCmp(Gxdynpropsdt, "") == 0 ? "" : ", ") + "[\"Ctlmdfdynamicfieldvaluecheck\",\"Class\",\"" + StringUtil.JSONEncode("MDFField") + "\"]";
+				Gxdynpropsdt = Gxdynpropsdt + (StringUtil.StrCmp(Gxdynpropsdt, "") == 0 ? "" : ", ") + "[\"Ctlmdfdynamicfieldvalue\",\"Class\",\"" + StringUtil.JSONEncode("MDFField") + "\"]";
+				Gxdynpropsdt = Gxdynpropsdt + (StringUtil.StrCmp(Gxdynpropsdt, "") == 0 ? "" : ", ") + "[\"Ctlmdfdynamicfieldvaluenumeric\",\"Class\",\"" + StringUtil.JSONEncode("MDFField") + "\"]";
+				Gxdynpropsdt = Gxdynpropsdt + (StringUtil.StrCmp(Gxdynpropsdt, "") == 0 ? "" : ", ") + "[\"Ctlmdfdynamicfieldvaluedecimal\",\"Class\",\"" + StringUtil.JSONEncode("MDFField") + "\"]";
+				Gxdynpropsdt = Gxdynpropsdt + (StringUtil.StrCmp(Gxdynpropsdt, "") == 0 ? "" : ", ") + "[\"Ctlmdfdynamicfieldvaluedate\",\"Class\",\"" + StringUtil.JSONEncode("MDFField") + "\"]";
+				Gxdynpropsdt = Gxdynpropsdt + (StringUtil.StrCmp(Gxdynpropsdt, "") == 0 ? "" : ", ") + "[\"Ctlmdfdynamicfielddescription\",\"Class\",\"" + StringUtil.JSONEncode("MDFLabel") + "\"]";
 				if ( ! ((SdtMDFDynamicField)AV5DynamicFormFields.CurrentItem).gxTpr_Mdfdynamicfieldenabled )
 				{
 					Gxdynpropsdt = Gxdynpropsdt + (StringUtil.StrCmp(Gxdynpropsdt, "") == 0 ? "" : ", ") + "[\"Ctlmdfdynamicfieldvaluecheck\",\"Enabled\",\"False\"]";
@@ -204,39 +188,28 @@ namespace GeneXus.Programs.sdplusbaseobjects {
 					Gxdynpropsdt = Gxdynpropsdt + (StringUtil.StrCmp(Gxdynpropsdt, "") == 0 ? "" : ", ") + "[\"Ctlmdfdynamicfieldvaluenumeric\",\"Enabled\",\"False\"]";
 					Gxdynpropsdt = Gxdynpropsdt + (StringUtil.StrCmp(Gxdynpropsdt, "") == 0 ? "" : ", ") + "[\"Ctlmdfdynamicfieldvaluedecimal\",\"Enabled\",\"False\"]";
 					Gxdynpropsdt = Gxdynpropsdt + (StringUtil.StrCmp(Gxdynpropsdt, "") == 0 ? "" : ", ") + "[\"Ctlmdfdynamicfieldvaluedate\",\"Enabled\",\"False\"]";
-					Gxdynprop13 = "MDFFieldReadOnly";
-					Gxdynpropsdt = Gxdynpropsdt + (StringUtil.StrCmp(Gxdynpropsdt, "") == 0 ? "" : ", ") + "[\"Ctlmdfdynamicfieldvaluecheck\",\"Class\",\"" + StringUtil.JSONEncode(Gxdynprop13) + "\"]";
-					Gxdynprop14 = "MDFFieldReadOnly";
-					Gxdynpropsdt = Gxdynpropsdt + (StringUtil.StrCmp(Gxdynpropsdt, "") == 0 ? "" : ", ") + "[\"Ctlmdfdynamicfieldvalue\",\"Class\",\"" + StringUtil.JSONEncode(Gxdynprop14) + "\"]";
-					Gxdynprop15 = "MDFFieldReadOnly";
-					Gxdynpropsdt = Gxdynpropsdt + (StringUtil.StrCmp(Gxdynpropsdt, "") == 0 ? "" : ", ") + "[\"Ctlmdfdynamicfieldvaluenumeric\",\"Class\",\"" + StringUtil.JSONEncode(Gxdynprop15) + "\"]";
-					Gxdynprop16 = "MDFFieldReadOnly";
-					Gxdynpropsdt = Gxdynpropsdt + (StringUtil.StrCmp(Gxdynpropsdt, "") == 0 ? "" : ", ") + "[\"Ctlmdfdynamicfieldvaluedecimal\",\"Class\",\"" + StringUtil.JSONEncode(Gxdynprop16) + "\"]";
-					Gxdynprop17 = "MDFFieldReadOnly";
-					Gxdynpropsdt = Gxdynpropsdt + (StringUtil.StrCmp(Gxdynpropsdt, "") == 0 ? "" : ", ") + "[\"Ctlmdfdynamicfieldvaluedate\",\"Class\",\"" + StringUtil.JSONEncode(Gxdynprop17) + "\"]";
+					Gxdynpropsdt = Gxdynpropsdt + (StringUtil.StrCmp(Gxdynpropsdt, "") == 0 ? "" : ", ") + "[\"Ctlmdfdynamicfieldvaluecheck\",\"Class\",\"" + StringUtil.JSONEncode("MDFFieldReadOnly") + "\"]";
+					Gxdynpropsdt = Gxdynpropsdt + (StringUtil.StrCmp(Gxdynpropsdt, "") == 0 ? "" : ", ") + "[\"Ctlmdfdynamicfieldvalue\",\"Class\",\"" + StringUtil.JSONEncode("MDFFieldReadOnly") + "\"]";
+					Gxdynpropsdt = Gxdynpropsdt + (StringUtil.StrCmp(Gxdynpropsdt, "") == 0 ? "" : ", ") + "[\"Ctlmdfdynamicfieldvaluenumeric\",\"Class\",\"" + StringUtil.JSONEncode("MDFFieldReadOnly") + "\"]";
+					Gxdynpropsdt = Gxdynpropsdt + (StringUtil.StrCmp(Gxdynpropsdt, "") == 0 ? "" : ", ") + "[\"Ctlmdfdynamicfieldvaluedecimal\",\"Class\",\"" + StringUtil.JSONEncode("MDFFieldReadOnly") + "\"]";
+					Gxdynpropsdt = Gxdynpropsdt + (StringUtil.StrCmp(Gxdynpropsdt, "") == 0 ? "" : ", ") + "[\"Ctlmdfdynamicfieldvaluedate\",\"Class\",\"" + StringUtil.JSONEncode("MDFFieldReadOnly") + "\"]";
 				}
 				// RTrim makes a class made only of blanks count as empty, so no custom class entry
 				// is sent for it. A custom class is appended after the default and read-only
 				// classes.
 				if ( ! (String.IsNullOrEmpty(StringUtil.RTrim( ((SdtMDFDynamicField)AV5DynamicFormFields.CurrentItem).gxTpr_Mdfdynamicfieldclass))) )
 				{
-					Gxdynprop18 = ((SdtMDFDynamicField)AV5DynamicFormFields.CurrentItem).gxTpr_Mdfdynamicfieldclass;
-					Gxdynpropsdt = Gxdynpropsdt + (StringUtil.StrCmp(Gxdynpropsdt, "") == 0 ? "" : ", ") + "[\"Ctlmdfdynamicfieldvaluecheck\",\"Class\",\"" + StringUtil.JSONEncode(Gxdynprop18) + "\"]";
-					Gxdynprop19 = ((SdtMDFDynamicField)AV5DynamicFormFields.CurrentItem).gxTpr_Mdfdynamicfieldclass;
-					Gxdynpropsdt = Gxdynpropsdt + (StringUtil.StrCmp(Gxdynpropsdt, "") == 0 ? "" : ", ") + "[\"Ctlmdfdynamicfieldvalue\",\"Class\",\"" + StringUtil.JSONEncode(Gxdynprop19) + "\"]";
-					Gxdynprop20 = ((SdtMDFDynamicField)AV5DynamicFormFields.CurrentItem).gxTpr_Mdfdynamicfieldclass;
-					Gxdynpropsdt = Gxdynpropsdt + (StringUtil.StrCmp(Gxdynpropsdt, "") == 0 ? "" : ", ") + "[\"Ctlmdfdynamicfieldvaluenumeric\",\"Class\",\"" + StringUtil.JSONEncode(Gxdynprop20) + "\"]";
-					Gxdynprop21 = ((SdtMDFDynamicField)AV5DynamicFormFields.CurrentItem).gxTpr_Mdfdynamicfieldclass;
-					Gxdynpropsdt = Gxdynpropsdt + (StringUtil.StrCmp(Gxdynpropsdt, "") == 0 ? "" : ", ") + "[\"Ctlmdfdynamicfieldvaluedecimal\",\"Class\",\"" + StringUtil.JSONEncode(Gxdynprop21) + "\"]";
-					Gxdynprop22 = ((SdtMDFDynamicField)AV5DynamicFormFields.CurrentItem).gxTpr_Mdfdynamicfieldclass;
-					Gxdynpropsdt = Gxdynpropsdt + (StringUtil.StrCmp(Gxdynpropsdt, "") == 0 ? "" : ", ") + "[\"Ctlmdfdynamicfieldvaluedate\",\"Class\",\"" + StringUtil.JSONEncode(Gxdynprop22) + "\"]";
+					Gxdynpropsdt = Gxdynpropsdt + (StringUtil.StrCmp(Gxdynpropsdt, "") == 0 ? "" : ", ") + "[\"Ctlmdfdynamicfieldvaluecheck\",\"Class\",\"" + StringUtil.JSONEncode(((SdtMDFDynamicField)AV5DynamicFormFields.CurrentItem).gxTpr_Mdfdynamicfieldclass) + "\"]";
+					Gxdynpropsdt = Gxdynpropsdt + (StringUtil.StrCmp(Gxdynpropsdt, "") == 0 ? "" : ", ") + "[\"Ctlmdfdynamicfieldvalue\",\"Class\",\"" + StringUtil.JSONEncode(((SdtMDFDynamicField)AV5DynamicFormFields.CurrentItem).gxTpr_Mdfdynamicfieldclass) + "\"]";
+					Gxdynpropsdt = Gxdynpropsdt + (StringUtil.StrCmp(Gxdynpropsdt, "") == 0 ? "" : ", ") + "[\"Ctlmdfdynamicfieldvaluenumeric\",\"Class\",\"" + StringUtil.JSONEncode(((SdtMDFDynamicField)AV5DynamicFormFields.CurrentItem).gxTpr_Mdfdynamicfieldclass) + "\"]";
+					Gxdynpropsdt = Gxdynpropsdt + (StringUtil.StrCmp(Gxdynpropsdt, "") == 0 ? "" : ", ") + "[\"Ctlmdfdynamicfieldvaluedecimal\",\"Class\",\"" + StringUtil.JSONEncode(((SdtMDFDynamicField)AV5DynamicFormFields.CurrentItem).gxTpr_Mdfdynamicfieldclass) + "\"]";
+					Gxdynpropsdt = Gxdynpropsdt + (StringUtil.StrCmp(Gxdynpropsdt, "") == 0 ? "" : ", ") + "[\"Ctlmdfdynamicfieldvaluedate\",\"Class\",\"" + StringUtil.JSONEncode(((SdtMDFDynamicField)AV5DynamicFormFields.CurrentItem).gxTpr_Mdfdynamicfieldclass) + "\"]";
 				}
 				// Same rule for the label: a non-blank description class follows the default
 				// MDFLabel entry.
 				if ( ! (String.IsNullOrEmpty(StringUtil.RTrim( ((SdtMDFDynamicField)AV5DynamicFormFields.CurrentItem).gxTpr_Mdfdynamicfielddescriptionclass))) )
 				{
-					Gxdynprop23 = ((SdtMDFDynamicField)AV5DynamicFormFields.CurrentItem).gxTpr_Mdfdynamicfielddescriptionclass;
-					Gxdynpropsdt = Gxdynpropsdt + (StringUtil.StrCmp(Gxdynpropsdt, "") == 0 ? "" : ", ") + "[\"Ctlmdfdynamicfielddescription\",\"Class\",\"" + StringUtil.JSONEncode(Gxdynprop23) + "\"]";
+					Gxdynpropsdt = Gxdynpropsdt + (StringUtil.StrCmp(Gxdynpropsdt, "") == 0 ? "" : ", ") + "[\"Ctlmdfdynamicfielddescription\",\"Class\",\"" + StringUtil.JSONEncode(((SdtMDFDynamicField)AV5DynamicFormFields.CurrentItem).gxTpr_Mdfdynamicfielddescriptionclass) + "\"]";
 				}
 				// The required marker is always sent as hidden first. It is followed by a visible
 				// entry only for required fields.
@@ -288,31 +261,7 @@ namespace GeneXus.Programs.sdplusbaseobjects {
 			AV5DynamicFormFields = new GXBaseCollection<SdtMDFDynamicField>( context, "MDFDynamicField", "");
 			AV14Json = "";
 			AV13WebSession = context.GetSession();
-			GXt_objcol_SdtMDFDynamicField1 = new GXBaseCollection<SdtMDFDynamicField>( context, "MDFDynamicField", "");
-			Gxdynprop1 = "";
 			Gxdynpropsdt = "";
-			Gxdynprop2 = "";
-			Gxdynprop3 = "";
-			Gxdynprop4 = "";
-			Gxdynprop5 = "";
-			Gxdynprop6 = "";
-			Gxdynprop7 = "";
-			Gxdynprop8 = "";
-			Gxdynprop9 = "";
-			Gxdynprop10 = "";
-			Gxdynprop11 = "";
-			Gxdynprop12 = "";
-			Gxdynprop13 = "";
-			Gxdynprop14 = "";
-			Gxdynprop15 = "";
-			Gxdynprop16 = "";
-			Gxdynprop17 = "";
-			Gxdynprop18 = "";
-			Gxdynprop19 = "";
-			Gxdynprop20 = "";
-			Gxdynprop21 = "";
-			Gxdynprop22 = "";
-			Gxdynprop23 = "";
 			Gxcol_dynamicfields_props = new GxSimpleCollection<string>();
 			context.Gx_err = 0;
 		}
@@ -321,29 +270,6 @@ namespace GeneXus.Programs.sdplusbaseobjects {
 		private int AV16gxid ;
 		private int AV47GXV1 ;
 		private string Gxids ;
-		private string Gxdynprop1 ;
-		private string Gxdynprop2 ;
-		private string Gxdynprop3 ;
-		private string Gxdynprop4 ;
-		private string Gxdynprop5 ;
-		private string Gxdynprop6 ;
-		private string Gxdynprop7 ;
-		private string Gxdynprop8 ;
-		private string Gxdynprop9 ;
-		private string Gxdynprop10 ;
-		private string Gxdynprop11 ;
-		private string Gxdynprop12 ;
-		private string Gxdynprop13 ;
-		private string Gxdynprop14 ;
-		private string Gxdynprop15 ;
-		private string Gxdynprop16 ;
-		private string Gxdynprop17 ;
-		private string Gxdynprop18 ;
-		private string Gxdynprop19 ;
-		private string Gxdynprop20 ;
-		private string Gxdynprop21 ;
-		private string Gxdynprop22 ;
-		private string Gxdynprop23 ;
 		private string AV14Json ;
 		private string Gxdynpropsdt ;
 		private IGxSession AV13WebSession ;
@@ -351,7 +277,6 @@ namespace GeneXus.Programs.sdplusbaseobjects {
 		private IGxSession Gxwebsession ;
 		private GxSimpleCollection<string> Gxcol_dynamicfields_props ;
 		private GXBaseCollection<SdtMDFDynamicField> AV5DynamicFormFields ;
-		private GXBaseCollection<SdtMDFDynamicField> GXt_objcol_SdtMDFDynamicField1 ;
 		private SdtDynamicFormSample_Level_DetailSdt AV44GXM24DynamicFormSample_Level_DetailSdt ;
 	}
 

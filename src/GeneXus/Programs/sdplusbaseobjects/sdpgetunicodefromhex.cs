@@ -84,11 +84,9 @@ namespace GeneXus.Programs.sdplusbaseobjects
 
       void executePrivate( )
       {
-         GXt_int1 = AV10DecimalValue;
          // The shared context is passed on, so the nested procedure does not open its own
          // connections.
-         new sdplusbaseobjects.sdpgetdecimalfromhex(context ).execute(  AV8HexaUnicode, out  GXt_int1) ;
-         AV10DecimalValue = GXt_int1;
+         new sdplusbaseobjects.sdpgetdecimalfromhex(context ).execute(  AV8HexaUnicode, out  AV10DecimalValue) ;
          AV9UnicodeCharacter = StringUtil.Chr( AV10DecimalValue) ;
          cleanup();
       }
@@ -113,7 +111,6 @@ namespace GeneXus.Programs.sdplusbaseobjects
       }
 
       private int AV10DecimalValue ;
-      private int GXt_int1 ;
       private string AV8HexaUnicode ;
       private string AV9UnicodeCharacter ;
       private string aP1_UnicodeCharacter ;
