@@ -173,7 +173,7 @@ namespace GeneXus.Programs.sdplusbaseobjects
 				// The REST items are copied into a base collection because the worker takes only
 				// that type.
 				SDPlusCalendarEntryCollection.LoadCollection(gxbaseCollection_SDPlusCalendarEntryCollection);
-				GXBaseCollection<SdtSDPlusCalendarEntry>	gxbaseCollection_SDPlusCalendarEntryCollectionFiltered = new GXBaseCollection<SdtSDPlusCalendarEntry>() ;
+				GXBaseCollection<SdtSDPlusCalendarEntry>	gxbaseCollection_SDPlusCalendarEntryCollectionFiltered ;
 				worker.execute(gxbaseCollection_SDPlusCalendarEntryCollection, Year, Month, out gxbaseCollection_SDPlusCalendarEntryCollectionFiltered );
 				worker.cleanup();
 				SDPlusCalendarEntryCollectionFiltered = new GxGenericCollection<SdtSDPlusCalendarEntry_RESTInterface>(gxbaseCollection_SDPlusCalendarEntryCollectionFiltered) ;

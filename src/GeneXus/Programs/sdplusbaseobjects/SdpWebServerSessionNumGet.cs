@@ -149,10 +149,6 @@ namespace GeneXus.Programs.sdplusbaseobjects {
             sdpwebserversessionnumget worker = new sdpwebserversessionnumget(context) ;
             worker.IsMain = RunAsMain ;
             decimal ParameterNumValueOut ;
-            ParameterNumValueOut = 0 ;
-            // This parses the empty string set above, and the value is overwritten by the execute
-            // call on the next line.
-            ParameterNumValueOut = NumberUtil.Val( ParameterNumValue, ".");
             worker.execute(ParameterKey,out ParameterNumValueOut );
             worker.cleanup();
             // The number goes back as text formatted to 8 characters with 2 decimals, then

@@ -310,11 +310,11 @@ namespace GeneXus.Programs.sdplusbaseobjects {
 				}
 				dynamicformsample_level_detail worker = new dynamicformsample_level_detail(context);
 				worker.IsMain = RunAsMain ;
-				int gxvGxid = 0 ;
+				int gxvGxid ;
 				// The text is parsed with "." as the decimal separator. The cast to int then drops
 				// any fraction, so "7.9" becomes 7.
 				gxvGxid = (int)(NumberUtil.Val( gxid, "."));
-				SdtDynamicFormSample_Level_DetailSdt gxM24DynamicFormSample_Level_DetailSdt = objSdtDynamicFormSample_Level_DetailSdt_RESTInterface.sdt ;
+				SdtDynamicFormSample_Level_DetailSdt gxM24DynamicFormSample_Level_DetailSdt ;
 				worker.execute(gxvGxid, out gxM24DynamicFormSample_Level_DetailSdt );
 				// Cleanup is called again here after execute.
 				worker.cleanup();

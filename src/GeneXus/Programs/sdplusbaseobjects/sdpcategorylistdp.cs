@@ -254,7 +254,7 @@ namespace GeneXus.Programs.sdplusbaseobjects {
             sdpcategorylistdp worker = new sdpcategorylistdp(context) ;
             // RunAsMain decides whether this worker closes the connections in cleanup.
             worker.IsMain = RunAsMain ;
-            GXBaseCollection<SdtSDPMultiColumnOptions_SDPMultiColumnOptionsItem> executeParmsColumns = new GXBaseCollection<SdtSDPMultiColumnOptions_SDPMultiColumnOptionsItem>();
+            GXBaseCollection<SdtSDPMultiColumnOptions_SDPMultiColumnOptionsItem> executeParmsColumns;
             worker.execute(out executeParmsColumns );
             // cleanup is called again here even though execute already ran it at the end of
             // executePrivate.

@@ -176,7 +176,7 @@ namespace GeneXus.Programs.sdplusbaseobjects {
             // connections only when the request is its own main program.
             sdplistlocationssetmap worker = new sdplistlocationssetmap(context) ;
             worker.IsMain = RunAsMain ;
-            GXBaseCollection<SdtGeolocationInfo> aP2_MapItems = new GXBaseCollection<SdtGeolocationInfo>() ;
+            GXBaseCollection<SdtGeolocationInfo> aP2_MapItems ;
             worker.execute(SelectedItem, SelectedItemText, out aP2_MapItems );
             // executePrivate already ran cleanup once, so cleanup runs twice on this path.
             worker.cleanup();

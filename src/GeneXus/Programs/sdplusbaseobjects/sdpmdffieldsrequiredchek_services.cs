@@ -34,7 +34,7 @@ namespace GeneXus.Programs.sdplusbaseobjects {
 				// The REST field objects are copied into a GeneXus collection before the check
 				// runs.
 				DynamicFormFields.LoadCollection( gxBaseCollectionDynamicFormFields);
-				GXBaseCollection<SdtMessages_Message> gxBaseCollectionMessages = new GXBaseCollection<SdtMessages_Message>() ;
+				GXBaseCollection<SdtMessages_Message> gxBaseCollectionMessages ;
 				worker.execute(gxBaseCollectionDynamicFormFields,out gxBaseCollectionMessages );
 				worker.cleanup( );
 				Messages = new GxGenericCollection<SdtMessages_Message_RESTInterface>(gxBaseCollectionMessages);

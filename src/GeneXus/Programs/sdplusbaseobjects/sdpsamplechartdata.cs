@@ -173,7 +173,7 @@ namespace GeneXus.Programs.sdplusbaseobjects {
 				sdpsamplechartdata worker = new sdpsamplechartdata(context);
 				// RunAsMain decides whether the worker closes the service context's connections.
 				worker.IsMain = RunAsMain;
-				GXBaseCollection<SdtSDPlusChartDataSample> aP1_SDPlusChartDataSampleCollection = new GXBaseCollection<SdtSDPlusChartDataSample>();
+				GXBaseCollection<SdtSDPlusChartDataSample> aP1_SDPlusChartDataSampleCollection;
 				worker.execute(UseRandom,out aP1_SDPlusChartDataSampleCollection );
 				// The worker's own cleanup has already run inside execute, so this is a second
 				// call.
