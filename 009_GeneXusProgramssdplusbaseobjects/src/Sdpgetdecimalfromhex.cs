@@ -101,7 +101,7 @@ namespace GeneXus.Programs.sdplusbaseobjects
             // "FFFFFFFF" gives -1. If it throws, the value stays 0 and the digit loop below runs.
             AV9DecimalValue = Convert.ToInt32(AV11HexadecimalValue, 16);
          }
-         catch ( Exception ExceptionExceptionrsdplusbaseobjects )
+         catch ( Exception )
          {
          }
          // The manual sum runs only when the result is still 0 and the text is not blank. Input

@@ -82,7 +82,7 @@ namespace GeneXus.Programs.sdplusbaseobjects {
          catch ( Exception e )
          {
             // The error is logged and then rethrown, so it still surfaces on the pool thread.
-            GXUtil.SaveToEventLog("Upgrades for "+"Test", e);
+            GXUtil.SaveToEventLog("Upgrades for Test", e);
             throw;
          }
       }
