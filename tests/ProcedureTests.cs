@@ -6,7 +6,7 @@ using GeneXus.Programs.sdplusbaseobjects;
 using GeneXus.Utils;
 using Xunit;
 
-// The rules that the jobs rest on, through the procedures as their callers run them.
+// The rules that the services rest on, through the procedures as their callers run them.
 public class ProcedureTests
 {
    [Theory]

@@ -35,7 +35,7 @@ public class Server : IDisposable
    }
 }
 
-// One test a REST job, through HTTP; each test's client keeps its own cookies.
+// One test a REST service, through HTTP; each test's client keeps its own cookies.
 public class RestServiceTests : IClassFixture<Server>
 {
    readonly Server server ;
